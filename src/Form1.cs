@@ -99,6 +99,8 @@ namespace Dyn3D_UI_2
 				directoryPreview = str + "\\preview\\";
 				directoryPublish = str + "\\publish\\";
 				directoryInitalFileOpenDialog = str;
+				System.IO.Directory.CreateDirectory(directoryPreview);
+				System.IO.Directory.CreateDirectory(directoryPublish);
 			}
 			catch (Exception e)
 			{
@@ -958,7 +960,7 @@ namespace Dyn3D_UI_2
 			textBoxStatus.Text = "Read " + VRMLfileNameExt + EOLN;
 			try
 			{
-				System.IO.FileStream inFile = System.IO.File.OpenRead(VRMLfileNameExt);
+				System.IO.FileStream inFile = System.IO.File.OpenRead(VRMLdirectory + VRMLfileNameExt);
 				// With ASCII decoding, any byte above 127 comes through as '?'. That is what keeps
 				// the byte cast in WriteZipfile lossless.
 				System.IO.StreamReader inStream = new System.IO.StreamReader(inFile,
@@ -992,9 +994,9 @@ namespace Dyn3D_UI_2
 			// button states are left as they were.
 			if ("" != filename)
 			{
-				// Everything up to and including the last backslash is the folder, so
+				// Everything up to and including the last directory separator is the folder, so
 				// VRMLdirectory ends with a separator and file names can be appended directly.
-				int lPos = filename.LastIndexOf("\\");
+				int lPos = filename.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
 				VRMLdirectory = filename.Substring(0, lPos+1);
 				VRMLfileNameExt = filename.Substring(lPos+1, 
 					filename.Length-(lPos+1));
