@@ -695,7 +695,7 @@ namespace Dyn3D_UI_2
 				try
 				{
 					// The URL is joined to the folders as plain text, so only relative names that
-					// sit next to the VRML file resolve.
+					// sit next to the VRML file or in a folder under it resolve.
 					sourceImageFileNameExt = sourceDirectory + imageFileNameExt;
 					targetImageFileNameExt = targetDirectory + imageFileNameExt;
 					textBoxStatus.Text += ("        Copy " + imageFileNameExt);
@@ -708,6 +708,9 @@ namespace Dyn3D_UI_2
 					}
 					else if (fileExists)
 					{
+						// A URL such as "tex/wood.jpg" needs its folder in the target too.
+						System.IO.Directory.CreateDirectory(
+							System.IO.Path.GetDirectoryName(targetImageFileNameExt));
 						System.IO.File.Copy(sourceImageFileNameExt, 
 							targetImageFileNameExt, 
 							true);	// overwrite - make true for 2nd use
@@ -764,7 +767,7 @@ namespace Dyn3D_UI_2
 			Color color1 = pictureBoxColorChip.BackColor;
 
 			// The applet parameters take colour channels as 0..1 fractions. For example 255 gives
-			// 1.0 and 128 gives about 0.502.
+			// 1.0 and 128 gives about 0.502. Fractions are written with a point in every locale.
 			float red = color1.R/(float)255;
 			float green = color1.G/(float)255;
 			float blue = color1.B/(float)255;
@@ -837,17 +840,21 @@ namespace Dyn3D_UI_2
 				( "\t<param name=\"src\" value=\"" 
 				+ projectName + "/" + projectName + ".d3d\">");
 			outStreamHTML.WriteLine
-				( "\t<param name=\"backgroundColorR\" value=\"" + red + "\">" );
+				( "\t<param name=\"backgroundColorR\" value=\"" + 
+				red.ToString(System.Globalization.CultureInfo.InvariantCulture) + "\">" );
 			outStreamHTML.WriteLine
-				( "\t<param name=\"backgroundColorG\" value=\"" + green + "\">" );
+				( "\t<param name=\"backgroundColorG\" value=\"" + 
+				green.ToString(System.Globalization.CultureInfo.InvariantCulture) + "\">" );
 			outStreamHTML.WriteLine
-				( "\t<param name=\"backgroundColorB\" value=\"" + blue + "\">" );
+				( "\t<param name=\"backgroundColorB\" value=\"" + 
+				blue.ToString(System.Globalization.CultureInfo.InvariantCulture) + "\">" );
 			// A bool concatenates as "True" or "False".
 			outStreamHTML.WriteLine
 				( "\t<param name=\"headlightOn\" value=\"" + 
 				(checkboxHeadlight.Checked) + "\">" );
 			outStreamHTML.WriteLine
-				( "\t<param name=\"speed\" value=\"" + speedValue + "\">" );
+				( "\t<param name=\"speed\" value=\"" + 
+				speedValue.ToString(System.Globalization.CultureInfo.InvariantCulture) + "\">" );
 			outStreamHTML.WriteLine
 				( "\t<param name=\"animateVP\" value=\"" + 
 				(checkBoxAnimBtwnVP.Checked) + "\">" );
@@ -859,7 +866,7 @@ namespace Dyn3D_UI_2
 				(checkBoxCreaseAngle.Checked) + "\">" );
 			outStreamHTML.WriteLine
 				( "\t<param name=\"creaseAngle\" value=\"" + 
-				creaseAngleValue + "\">" );
+				creaseAngleValue.ToString(System.Globalization.CultureInfo.InvariantCulture) + "\">" );
 			outStreamHTML.WriteLine
 				( "\t<param name=\"registration\" value=\"" + 
 				textBoxRegistration.Text + "\">" );

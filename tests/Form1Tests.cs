@@ -1,7 +1,9 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.IO.Compression;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -116,14 +118,17 @@ namespace Dyn3D_UI_2.Tests
 		[Fact]
 		public void PreviewWritesPageSceneAndTextureToPreviewWithDebugAndToPublishWithout()
 		{
-			string vrml = "#VRML V2.0 utf8\nShape { appearance Appearance { texture ImageTexture { url \"wood.jpg\" } } }\n";
+			string vrml = "#VRML V2.0 utf8\nShape { appearance Appearance { texture ImageTexture { url \"wood.jpg\" } } }\nImageTexture { url \"tex/leaf.jpg\" }\n";
 			OpenScene(vrml);
 			File.WriteAllText(Path.Combine(root, "scenes", "wood.jpg"), "wood");
+			Directory.CreateDirectory(Path.Combine(root, "scenes", "tex"));
+			File.WriteAllText(Path.Combine(root, "scenes", "tex", "leaf.jpg"), "leaf");
 
 			Click("buttonPreviewClicked");
 			Assert.Contains("CODE=\"d3d/GraphicsEngineAppletDebug.class\"", File.ReadAllText(Path.Combine(root, "preview", "scene.htm")));
 			Assert.Equal(vrml, Gunzip(Path.Combine(root, "preview", "scene", "scene.d3d")));
 			Assert.Equal("wood", File.ReadAllText(Path.Combine(root, "preview", "scene", "wood.jpg")));
+			Assert.Equal("leaf", File.ReadAllText(Path.Combine(root, "preview", "scene", "tex", "leaf.jpg")));
 
 			((CheckBox)Field("checkBoxDebug")).Checked = false;
 			Click("buttonPreviewClicked");
@@ -142,7 +147,17 @@ namespace Dyn3D_UI_2.Tests
 			((TrackBar)Field("trackBarSpeed")).Value = 100;
 			((TrackBar)Field("trackBarCreaseAngle")).Value = 60;
 
-			Click("buttonPublishClicked");
+			// A locale with a decimal comma must still give the applet "1.5".
+			CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+			try
+			{
+				Click("buttonPublishClicked");
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = culture;
+			}
 			string page = File.ReadAllText(Path.Combine(root, "publish", "scene.htm"));
 			Assert.Contains("ARCHIVE=\"GraphicsEngineInit.zip, GraphicsEngine.zip\"", page);
 			Assert.Contains("\"backgroundColorR\" value=\"1\"", page);
