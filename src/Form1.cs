@@ -64,7 +64,7 @@ namespace Dyn3D_UI_2
 		private static string version = "3.0.3";
 		private float creaseAngleValue = (float) .5;
 
-		//2a At the top of class Form1, we create a new instance of the AboutForm and HelpForm objects:
+		// At the top of class Form1, we create a new instance of the AboutForm and HelpForm objects:
 		private System.Windows.Forms.Form  TheAboutForm = new Dynamic3DAboutForm.AboutForm(version);
 		private System.Windows.Forms.Form TheHelpForm = new Dynamic3DHelpForm.HelpForm(version);
 		private System.Windows.Forms.Form TextureMapNotFound = new Dynamic3DTextureMapNotFound.TextureMapWarningBox();
