@@ -49,7 +49,7 @@ namespace Dyn3D_UI_2
 		private System.Windows.Forms.Label labelWebSite;
 		private System.Windows.Forms.TextBox textBoxRegistration;
 		private System.Windows.Forms.TextBox textBoxWebSite;
-		private float speedValue = (float) 1.0;
+		private float speedValue = 1.0f;
 		private System.Windows.Forms.MenuItem fileMenu;
 		private System.Windows.Forms.MenuItem openItem;
 		private System.Windows.Forms.MenuItem exitItem;
@@ -62,7 +62,7 @@ namespace Dyn3D_UI_2
 		private System.Windows.Forms.TrackBar trackBarCreaseAngle;
 		private System.Windows.Forms.Label labelTrackBarCreaseAngle;
 		private static string version = "3.0.3";
-		private float creaseAngleValue = (float) .5;
+		private float creaseAngleValue = .5f;
 
 		// At the top of class Form1, we create a new instance of the AboutForm and HelpForm objects:
 		private System.Windows.Forms.Form  TheAboutForm = new Dynamic3DAboutForm.AboutForm(version);
@@ -84,21 +84,20 @@ namespace Dyn3D_UI_2
 			pictureBoxColorChip.BackColor = Color.FromArgb(0,0,0);
 
 			openFileDialog1.Filter = "VRML97 files (*.wrl)|*.wrl|All files (*.*)|*.*";
-			speedValue = (float) 1.0;
+			speedValue = 1.0f;
 			// This reads the track bar's designer value, 20, so the field starts at 0.5 in step
 			// with the slider.
-			creaseAngleValue = (float) (trackBarCreaseAngle.Value * .025f);
+			creaseAngleValue = trackBarCreaseAngle.Value * .025f;
 			// create the preview directory
 			try
 			{
 				// The preview and publish folders sit under the parent of the working directory,
 				// not beside the executable, so they depend on how the program is started.
-				string current = System.IO.Directory.GetCurrentDirectory();
-				DirectoryInfo parent = System.IO.Directory.GetParent(current);
-				string str = parent.ToString();
-				directoryPreview = str + "\\preview\\";
-				directoryPublish = str + "\\publish\\";
-				directoryInitalFileOpenDialog = str;
+				string parentDirectory = System.IO.Directory.GetParent(
+					System.IO.Directory.GetCurrentDirectory()).ToString();
+				directoryPreview = parentDirectory + "\\preview\\";
+				directoryPublish = parentDirectory + "\\publish\\";
+				directoryInitalFileOpenDialog = parentDirectory;
 				System.IO.Directory.CreateDirectory(directoryPreview);
 				System.IO.Directory.CreateDirectory(directoryPublish);
 			}
@@ -809,11 +808,6 @@ namespace Dyn3D_UI_2
 			outStreamHTML.WriteLine("</B><P>");
 			outStreamHTML.WriteLine();
 
-			String graphicsEngine = "GraphicsEngine";
-			if ((checkBoxDebug.Checked) && !publish )
-				graphicsEngine += "Debug";
-			graphicsEngine += ".class";
-
 			outStreamHTML.Write("<APPLET MAYSCRIPT CODEBASE=\".\"");
 			if (!publish)
 			{
@@ -935,11 +929,9 @@ namespace Dyn3D_UI_2
 				outZip = new System.IO.FileStream(outputDirectory + projectName +
 					".d3d", System.IO.FileMode.Create);
 		
-				Stream outStream = null;
-
 				// The .d3d file is the scene text gzip-compressed. Closing the GZip stream
 				// finishes the gzip data and also closes outZip.
-				outStream = new GZipOutputStream(outZip);
+				Stream outStream = new GZipOutputStream(outZip);
 				for (int i=0; i<vrmlInputString.Length; ++i)
 					bvrmlInputString[i] = (byte)vrmlInputString[i];
 				try
@@ -1161,7 +1153,7 @@ namespace Dyn3D_UI_2
 		{
 			// The track runs 0..60, and each step is 0.025 radian, so the range is 0..1.5. The
 			// default position 20 gives 0.5, matching the scale label.
-			creaseAngleValue = (float) (trackBarCreaseAngle.Value * .025f);
+			creaseAngleValue = trackBarCreaseAngle.Value * .025f;
 
 			this.textBoxStatus.Text = "crease angle = " + creaseAngleValue + EOLN;
 		}
