@@ -36,7 +36,7 @@ namespace Dyn3D_UI_2
 		private string VRMLfileNameExt;
 		private string VRMLfileName;
 		private string vrmlInputString;
-		private string directoryInitalFileOpenDialog = null;
+		private string directoryInitialFileOpenDialog = null;
 		private string directoryPreview = null;
 		private string directoryPublish = null;
 		private string directoryProject = null;
@@ -97,7 +97,7 @@ namespace Dyn3D_UI_2
 					System.IO.Directory.GetCurrentDirectory()).ToString();
 				directoryPreview = parentDirectory + "\\preview\\";
 				directoryPublish = parentDirectory + "\\publish\\";
-				directoryInitalFileOpenDialog = parentDirectory;
+				directoryInitialFileOpenDialog = parentDirectory;
 				System.IO.Directory.CreateDirectory(directoryPreview);
 				System.IO.Directory.CreateDirectory(directoryPublish);
 			}
@@ -947,14 +947,14 @@ namespace Dyn3D_UI_2
 						e.ToString() + EOLN;
 				}
 			}
-			catch (System.Exception const_e)
+			catch (System.Exception e)
 			{
 				textBoxStatus.Text += 
 					"Error: creating output stream: " +
-					const_e.ToString() + EOLN;
+					e.ToString() + EOLN;
 			}
 		}
-		private void ReadZipfile()	
+		private void ReadVRMLfile()	
 		{
 			textBoxStatus.Text = "Read " + VRMLfileNameExt + EOLN;
 			try
@@ -1008,7 +1008,7 @@ namespace Dyn3D_UI_2
 
 				// Preview and Publish stay disabled until a file has been chosen, so the fields
 				// they read are set by this point.
-				ReadZipfile();	// read before write
+				ReadVRMLfile();	// read before write
 			}
 		}
 
@@ -1024,7 +1024,7 @@ namespace Dyn3D_UI_2
 			
 			// The scene is read again so that edits made to the VRML file since Open are picked
 			// up.
-			ReadZipfile();
+			ReadVRMLfile();
 			textBoxStatus.Text = "Publish" + EOLN;
 			WriteHTMLfile(VRMLfileName, true);
 			WriteZipfile(VRMLfileName, true);
@@ -1036,7 +1036,7 @@ namespace Dyn3D_UI_2
 		}
 		private void buttonPreviewClicked(object sender, System.EventArgs e)
 		{
-			ReadZipfile();
+			ReadVRMLfile();
 			if ( checkBoxDebug.Checked )
 				textBoxStatus.Text = "Preview: Debug: " + VRMLfileName + EOLN;
 			else
@@ -1044,7 +1044,7 @@ namespace Dyn3D_UI_2
 			WriteHTMLfile(VRMLfileName, false);
 			WriteZipfile(VRMLfileName, false);
 			GetImageFiles(false);
-			object msg1=null;
+			object noArgument=null;
 			// Setting Visible throws once the user has closed the browser window. A new browser
 			// instance is then created and shown.
 			try
@@ -1063,10 +1063,10 @@ namespace Dyn3D_UI_2
 				// Debug, publish otherwise.
 				if ((checkBoxDebug.Checked))
 					ie.Navigate(directoryPreview + VRMLfileName + 
-						".htm", ref msg1, ref msg1, ref msg1, ref msg1);
+						".htm", ref noArgument, ref noArgument, ref noArgument, ref noArgument);
 				else
 					ie.Navigate(directoryPublish  + VRMLfileName + 
-						".htm", ref msg1, ref msg1, ref msg1, ref msg1);
+						".htm", ref noArgument, ref noArgument, ref noArgument, ref noArgument);
 			}
 			catch
 			{

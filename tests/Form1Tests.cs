@@ -106,12 +106,12 @@ namespace Dyn3D_UI_2.Tests
 		public void OpenReadsTheSceneFromItsOwnFolderAndReportsAMissingOne()
 		{
 			OpenScene("#VRML V2.0 utf8\nShape { }\n");
-			Call("ReadZipfile");
+			Call("ReadVRMLfile");
 			Assert.Equal("#VRML V2.0 utf8\nShape { }\n", Field("vrmlInputString"));
 			Assert.Contains("Reading Complete.", Status());
 
 			SetField("VRMLfileNameExt", "missing.wrl");
-			Call("ReadZipfile");
+			Call("ReadVRMLfile");
 			Assert.Contains("Error: Streaming missing.wrl", Status());
 		}
 
